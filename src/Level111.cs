@@ -1,0 +1,114 @@
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.EventSystems;
+
+public class Level111 : MonoBehaviour
+{
+    private int[] order1, order2, order3, order4;
+    private int counter, numberCounter;
+    [SerializeField] private GameObject[] planks;
+    [SerializeField] private GameObject doorButton;
+    private void Start()
+    {
+        order1 = new int[]{0, 1, 2, 1, 0};
+        order2 = new int[]{2, 1, 0,1,2};
+        order3 = order1;
+        order4 = new int[]{1, 1, 0};
+    }
+
+    // Update is called once per frame
+    private void Update()
+    {
+        
+    }
+
+    IEnumerator Blink(GameObject obj)
+    {
+        obj.SetActive(true);
+        yield return new WaitForSeconds(0.2f);
+        obj.SetActive(false);
+    }
+    public void ButtonPressed()
+    {
+        int temp = int.Parse(EventSystem.current.currentSelectedGameObject.name);
+        GameObject img = EventSystem.current.currentSelectedGameObject.transform.GetChild(0).gameObject;
+        StartCoroutine(Blink(img));
+
+        switch (numberCounter)
+        {
+            case 0:
+                if(temp == order1[counter])
+                {
+                    counter++;
+                }
+                else
+                {
+                    counter = 0;
+                }
+
+                if(counter == order1.Length)
+                {
+                    planks[numberCounter].GetComponent<Animator>().Play("PlankFall");
+                    numberCounter++;
+                    counter = 0;
+                }
+                break;
+
+            case 1:
+                if(temp == order2[counter])
+                {
+                    counter++;
+                }
+                else
+                {
+                    counter = 0;
+                }
+
+                if(counter == order2.Length)
+                {
+                    planks[numberCounter].GetComponent<Animator>().Play("PlankFall");
+                    numberCounter++;
+                    counter = 0;
+                }
+                break;
+
+            case 2:
+                if(temp == order3[counter])
+                {
+                    counter++;
+                }
+                else
+                {
+                    counter = 0;
+                }
+
+                if(counter == order3.Length)
+                {
+                    planks[numberCounter].GetComponent<Animator>().Play("PlankFall");
+                    numberCounter++;
+                    counter = 0;
+                }
+                break;
+            
+            case 3:
+                if(temp == order4[counter])
+                {
+                    counter++;
+                }
+                else
+                {
+                    counter = 0;
+                }
+
+                if(counter == order4.Length)
+                {
+                    planks[numberCounter].GetComponent<Animator>().Play("PlankFall");
+                    numberCounter++;
+                    counter = 0;
+                    doorButton.SetActive(true);
+                }
+                break;
+        }
+    }
+}
