@@ -38,7 +38,12 @@ public class MyIAPManager : MonoBehaviour, IStoreListener
         {
             return;
         }
-
+        var builder = ConfigurationBuilder.Instance(StandardPurchasingModule.Instance());
+        builder.AddProduct(AD_FREE_PRODUCT, ProductType.NonConsumable);
+        builder.AddProduct(BUY_500_COIN, ProductType.Consumable);
+        builder.AddProduct(BUY_1000_COIN, ProductType.Consumable);
+        builder.AddProduct(BUY_5000_COIN, ProductType.Consumable);
+        UnityPurchasing.Initialize(this, builder);
     }
 
     private bool IsInitialized()
