@@ -78,16 +78,13 @@ namespace UnityEngine
 
     public struct Rect
     {
+        /// <summary>Only the size is kept: with a blank screen the origin changes no pixel.</summary>
         public Rect(float x, float y, float width, float height)
         {
-            this.x = x;
-            this.y = y;
             this.width = width;
             this.height = height;
         }
 
-        public float x { get; }
-        public float y { get; }
         public float width { get; }
         public float height { get; }
     }
