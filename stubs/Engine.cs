@@ -9,7 +9,7 @@ using System.Runtime.ExceptionServices;
 
 namespace UnityEngine
 {
-    public partial class Object
+    public class Object
     {
         public virtual string name { get; set; }
     }
@@ -41,7 +41,7 @@ namespace UnityEngine
         }
     }
 
-    public partial class Component : Object
+    public class Component : Object
     {
         public GameObject gameObject { get; internal set; }
         public Transform transform => gameObject.transform;
@@ -57,11 +57,10 @@ namespace UnityEngine
 
     public partial class Transform : Component
     {
-        internal Transform parentTransform;
         internal readonly List<Transform> children = new List<Transform>();
         Vector3 eulerAngles;
 
-        public Transform parent => parentTransform;
+        public Transform parent { get; internal set; }
         public Vector3 localPosition { get; set; }
         public Vector3 localScale { get; set; } = new Vector3(1, 1, 1);
         public Quaternion rotation => new Quaternion(eulerAngles);
@@ -97,7 +96,7 @@ namespace UnityEngine
         public Rect rect { get; internal set; }
     }
 
-    public partial class MonoBehaviour : Component
+    public class MonoBehaviour : Component
     {
         internal bool awoken;
         internal bool started;
