@@ -25,7 +25,7 @@ public class Level5New : MonoBehaviour
     {
         anim.Play("LidOpen");
         yield return new WaitForSeconds(1f);
-        box.transform.GetChild(2).gameObject.SetActive(false);
+        anim.transform.GetChild(2).gameObject.SetActive(false);
     }
 
     public void OpenCodesheet()

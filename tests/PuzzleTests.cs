@@ -44,10 +44,15 @@ public class PuzzleTests
     {
         Level5New level = Add<Level5New>();
         Animator box = Add<Animator>("box", null, 3), sheet = Child(box.gameObject, 1).AddComponent<Animator>();
+        Animator other = Add<Animator>("other", null, 3);
         Tap(level.OpenLid, Child(box.gameObject, 0));
         Assert.Equal("LidOpen", box.currentState);
-        Frame(1);
-        Assert.False(On(box, 2));
+        Frame(0.5f);
+        Tap(level.OpenLid, Child(other.gameObject, 0));
+        Frame(0.5f);
+        Assert.Equal((false, true), (On(box, 2), On(other, 2)));
+        Frame(0.5f);
+        Assert.False(On(other, 2));
         Tap(level.OpenCodesheet, Child(box.gameObject, 0));
         Assert.Equal("OpenInPlace", sheet.currentState);
     }
