@@ -31,6 +31,7 @@ public class Level76 : MonoBehaviour
     {
         btn = EventSystem.current.currentSelectedGameObject.GetComponent<Button>();
         btn.interactable = false;
+        count = 0;
         btn.gameObject.transform.parent.GetChild(0).gameObject.SetActive(true);
         StartCoroutine(Play(0));
         StartCoroutine(Play(1));

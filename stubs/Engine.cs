@@ -4,6 +4,7 @@
 // runs Awake/Start/Update and resumes coroutines. Host members are in Host.cs.
 using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 using System.Runtime.ExceptionServices;
 
@@ -120,6 +121,7 @@ namespace UnityEngine
         {
             public IEnumerator body;
             public double wakeAt;
+            public double began;
             public bool endOfFrame;
             public int frame;
         }
@@ -167,11 +169,10 @@ namespace UnityEngine
             }
             foreach (MonoBehaviour behaviour in live)
                 Call(behaviour, "Update");
-            foreach (Routine routine in routines.ToArray())
-            {
-                if (!routine.endOfFrame && routine.frame < frame && routine.wakeAt <= clock + 1e-5)
-                    Step(routine);
-            }
+            // Due waits resume in the order they fall due; of two due together, the one that began first.
+            List<Routine> due = routines.FindAll(r => !r.endOfFrame && r.frame < frame && r.wakeAt <= clock + 1e-5);
+            foreach (Routine routine in due.OrderBy(r => r.wakeAt).ThenBy(r => r.began))
+                Step(routine);
             foreach (Routine routine in routines.ToArray())
             {
                 if (routine.endOfFrame)
@@ -194,6 +195,7 @@ namespace UnityEngine
                 return;
             }
             routine.frame = frame;
+            routine.began = clock;
             routine.endOfFrame = routine.body.Current is WaitForEndOfFrame;
             routine.wakeAt = clock + (routine.body.Current is WaitForSeconds wait ? wait.seconds : 0);
         }

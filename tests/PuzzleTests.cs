@@ -406,16 +406,19 @@ public class PuzzleTests
         Animator[] cars = Animators(4);
         GameObject panel = Make("panel", null, 1, true);
         Button button = Add<Button>("go", panel);
-        Set(level, "cars", cars, "animationNames", new[] { "Drive" }, "carsTimes", new[] { 1, 2, 1, 1 });
-        Tap(level.MoveCars, button.gameObject);
-        Assert.Equal((false, true), (button.interactable, On(panel, 0)));
-        Frame(0.1f, 31);
-        Assert.All(cars, car => Assert.Equal("Drive", car.currentState));
-        Frame(0.1f, 60);
-        Assert.False(button.interactable);
-        Frame(0.1f, 70);
-        Assert.Equal((true, false), (button.interactable, On(panel, 0)));
-        Assert.All(cars, car => Assert.Equal("Idle", car.currentState));
+        Set(level, "cars", cars, "animationNames", new[] { "Drive" }, "carsTimes", new[] { 2, 2, 2, 2 });
+        for (int round = 0; round < 2; round++)
+        {
+            Tap(level.MoveCars, button.gameObject);
+            Assert.Equal((false, true), (button.interactable, On(panel, 0)));
+            // The second clip starts at 7 to 9 s and holds 5 s; the first Idle falls at 7 or 8 s.
+            Frame(0.1f, 95);
+            Assert.All(cars, car => Assert.Equal("Drive", car.currentState));
+            Assert.False(button.interactable);
+            Frame(0.1f, 46);
+            Assert.Equal((true, false), (button.interactable, On(panel, 0)));
+            Assert.All(cars, car => Assert.Equal("Idle", car.currentState));
+        }
     }
 
     [Fact]
