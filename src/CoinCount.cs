@@ -135,6 +135,8 @@ public class CoinCount : MonoBehaviour
 
                 
             }
+            else
+                answerDisplay.gameObject.transform.GetChild(2).gameObject.SetActive(false);
 
         }
         else

@@ -144,6 +144,12 @@ public class HudTests
         hud.coins.RevealAnswerNew();
         Assert.Equal("2_answer", hud.answer.sprite.name);
         Assert.False(Hud.Active(hud.answer, 2));
+        hud.SelectLevelNumber(11);
+        hud.coins.ShowPanel();
+        hud.coins.RevealAnswerNew();
+        hud.SelectLevelNumber(12);
+        hud.coins.ShowPanel();
+        Assert.False(Hud.Active(hud.answer, 2));
     }
 
     [Fact]
