@@ -166,7 +166,7 @@ public class LevelAnims31To40 : MonoBehaviour
     {
 
         GameObject obj = blankPos;
-        for (int i = 0; i < 17; i++)
+        for (int i = 0; i < pieces.Length; i++)
         {
             if (int.Parse(pieces[i].name) == int.Parse(EventSystem.current.currentSelectedGameObject.name))
                 pos1 = i;

@@ -199,6 +199,10 @@ public class PuzzleTests
         Assert.Equal((3f, 16f), (pieces[16].transform.position.x, pieces[3].transform.position.x));
         Assert.False(pieces[0].activeInHierarchy || pieces[16].activeInHierarchy || pieces[11].activeInHierarchy);
         Assert.True(pieces[12].activeInHierarchy);
+        GameObject[] board = Pieces(Enumerable.Range(1, 14).Append(16).Append(15).ToArray());
+        Set(level, "blankPos", board[14], "pieces", board.ToArray());
+        Tap(level.SwapPositions, board[15]);
+        Assert.Equal((14f, false), (board[15].transform.position.x, board[15].activeInHierarchy));
     }
 
     [Fact]
@@ -832,6 +836,10 @@ public class PuzzleTests
         Tap(level.SwapPositions, pieces[16]);
         Assert.False(pieces[0].activeInHierarchy || pieces[16].activeInHierarchy);
         Assert.True(pieces[12].activeInHierarchy);
+        GameObject[] board = Pieces(Enumerable.Range(1, 14).Append(16).Append(15).ToArray());
+        Set(level, "blankPos", board[14], "pieces", board.ToArray());
+        Tap(level.SwapPositions, board[15]);
+        Assert.Equal((14f, false), (board[15].transform.position.x, board[15].activeInHierarchy));
     }
 
     [Fact]
