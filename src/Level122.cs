@@ -31,7 +31,7 @@ public class Level122 : MonoBehaviour
 
         for (int i = 0; i < 4; i++)
         {
-            codeRots[i] = parent.transform.GetChild(i).rotation.eulerAngles.z;
+            codeRots[i] = Mathf.Round(parent.transform.GetChild(i).rotation.eulerAngles.z) % 360;
             Debug.Log("angle" + i + " "+codeRots[i]);
         }
         if(codeRots[0] == 0 && codeRots[1]==90 && codeRots[2]==180 && codeRots[3]==270)

@@ -29,7 +29,7 @@ public class Level126 : MonoBehaviour
 
         for (int i = 0; i < 4; i++)
         {
-            codeRots[i] = parent.transform.GetChild(i).rotation.eulerAngles.z;
+            codeRots[i] = Mathf.Round(parent.transform.GetChild(i).rotation.eulerAngles.z) % 360;
         }
         if(codeRots[0] == 90 && codeRots[1]==0 && codeRots[2]==180 && codeRots[3]==270)
         {

@@ -27,7 +27,7 @@ public class RotateButton : MonoBehaviour
 
     /// <summary>
     /// The tile's parent must hold the four tiles as children 0-3 and the full image as child 4.
-    /// The image is shown only at exactly 90, 180, 270 and 0 degrees.
+    /// The image is shown only at 90, 180, 270 and 0 degrees, each angle read to the nearest degree.
     /// </summary>
     private void CheckCode(GameObject obj)
     {
@@ -38,7 +38,7 @@ public class RotateButton : MonoBehaviour
         //check how much have they rotated
         for (int i = 0; i < 4; i++)
         {
-            angle[i] = panel.transform.GetChild(i).rotation.eulerAngles.z;
+            angle[i] = Mathf.Round(panel.transform.GetChild(i).rotation.eulerAngles.z) % 360;
             Debug.Log("angle" + i + " " + angle[i]);
         }
 

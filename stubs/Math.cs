@@ -1,5 +1,5 @@
-// Stand-in for Unity's value types (Vector2, Vector3, Quaternion, Color, Rect, Ray): only the
-// members that the game's scripts use.
+// Stand-in for Unity's value types (Vector2, Vector3, Quaternion, Color, Rect, Ray) and Mathf:
+// only the members that the game's scripts use.
 namespace UnityEngine
 {
     public struct Vector2
@@ -37,6 +37,12 @@ namespace UnityEngine
             float dx = a.x - b.x, dy = a.y - b.y, dz = a.z - b.z;
             return (float)System.Math.Sqrt(dx * dx + dy * dy + dz * dz);
         }
+    }
+
+    public static class Mathf
+    {
+        /// <summary>The nearest whole number.</summary>
+        public static float Round(float f) => (float)System.Math.Round(f);
     }
 
     /// <summary>Holds the Euler angles it was made from and gives them back exactly.</summary>
