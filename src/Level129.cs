@@ -20,6 +20,7 @@ public class Level129 : MonoBehaviour
     public void BirdPressed()
     {
         int[] order = new int[]{23, 21, 52, 14};
+        if(count == order.Length) return;
         GameObject obj = EventSystem.current.currentSelectedGameObject.gameObject;
         if(int.Parse(EventSystem.current.currentSelectedGameObject.name) == order[count])
         {
