@@ -15,7 +15,7 @@ public class Level74 : MonoBehaviour
     public void SwapPositions()
     {
         bool hasBlankpos = false;
-        GameObject tempObj = new GameObject();
+        GameObject tempObj = null;
         for (int i = 0; i < 10; i++)
         {
             if (int.Parse(pieces[i].name) == int.Parse(EventSystem.current.currentSelectedGameObject.name))
