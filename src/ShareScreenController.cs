@@ -91,6 +91,7 @@ public class ShareScreenController : MonoBehaviour {
 
 
         byte[] _bytes = tex.EncodeToPNG();
+        Destroy(tex);
 
 		string destination = Path.Combine (Application.persistentDataPath, screenshotName);
 

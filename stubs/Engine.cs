@@ -13,6 +13,9 @@ namespace UnityEngine
     public class Object
     {
         public virtual string name { get; set; }
+
+        /// <summary>The stand-in holds no native memory: what the object held is left to the garbage collector.</summary>
+        public static void Destroy(Object obj) { }
     }
 
     public partial class GameObject : Object
