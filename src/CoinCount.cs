@@ -63,14 +63,12 @@ public class CoinCount : MonoBehaviour
 
 
         // Position within a group of 12; e.g. selected level 25 gives 1.
-        int level = SelectLevel.selectedLevel % 12;
-        this.level = level;
+        level = SelectLevel.selectedLevel % 12;
     }
 
     private void Update()
     {
-        int level = SelectLevel.selectedLevel % 12;
-        this.level = level;
+        level = SelectLevel.selectedLevel % 12;
         coinText.isProces = true;
         coinText.text = coinTotal + "";
         coinText.isProces = false;
