@@ -59,7 +59,7 @@ public class Level129 : MonoBehaviour
             count = 0;            
         }
 
-        if(count == 4)
+        if(count == order.Length)
         {
             text.color = Color.green;
             text1.color = Color.green;
