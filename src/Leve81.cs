@@ -18,7 +18,7 @@ public class Leve81 : MonoBehaviour
     /// </summary>
     public void SwapPositions()
     {
-        Vector3 tapedImgPos = EventSystem.current.currentSelectedGameObject.transform.position;
+        Vector3 tappedImgPos = EventSystem.current.currentSelectedGameObject.transform.position;
         
 
         GameObject parent = EventSystem.current.currentSelectedGameObject.transform.parent.gameObject;
@@ -39,6 +39,6 @@ public class Leve81 : MonoBehaviour
 
         Vector3 blankImgPos = blankPos.transform.position;
         EventSystem.current.currentSelectedGameObject.transform.position = blankImgPos;
-        blankPos.transform.position = tapedImgPos;
+        blankPos.transform.position = tappedImgPos;
     }
 }

@@ -27,13 +27,13 @@ public class Level105 : MonoBehaviour
     public void OpenLid()
     {
         
-        int tapedButton = int.Parse(EventSystem.current.currentSelectedGameObject.name);
+        int tappedButton = int.Parse(EventSystem.current.currentSelectedGameObject.name);
 
-        if(tapedButton == buttonCounter)
+        if(tappedButton == buttonCounter)
         {
            
-            boxes[tapedButton- 1].gameObject.transform.GetChild(1).gameObject.SetActive(false);
-            Animator anim = boxes[tapedButton - 1].GetComponent<Animator>();
+            boxes[tappedButton- 1].gameObject.transform.GetChild(1).gameObject.SetActive(false);
+            Animator anim = boxes[tappedButton - 1].GetComponent<Animator>();
             StartCoroutine(OpenLidAnim(anim));
 
             buttonCounter++;

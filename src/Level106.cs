@@ -22,7 +22,7 @@ public class Level106 : MonoBehaviour
     /// </summary>
     public void FrameTapped()
     {
-        GameObject anim = EventSystem.current.currentSelectedGameObject;
+        GameObject frame = EventSystem.current.currentSelectedGameObject;
 
         if (int.Parse(EventSystem.current.currentSelectedGameObject.name) == 0)
         {
@@ -33,7 +33,7 @@ public class Level106 : MonoBehaviour
         if (count == 5)
         {
             Debug.Log("tapped 5 times");
-            anim.GetComponent<Animator>().Play("FrameFall");
+            frame.GetComponent<Animator>().Play("FrameFall");
         }
     }
 }

@@ -31,14 +31,14 @@ public class Level115 : MonoBehaviour
     }
     public void ButtonPressed()
     {
-        int temp = int.Parse(EventSystem.current.currentSelectedGameObject.name);
+        int pressed = int.Parse(EventSystem.current.currentSelectedGameObject.name);
         GameObject img = EventSystem.current.currentSelectedGameObject.transform.GetChild(0).gameObject;
         StartCoroutine(Blink(img));
 
         switch (numberCounter)
         {
             case 0:
-                if(temp == order1[counter])
+                if(pressed == order1[counter])
                 {
                     counter++;
                 }
@@ -56,7 +56,7 @@ public class Level115 : MonoBehaviour
                 break;
 
             case 1:
-                if(temp == order2[counter])
+                if(pressed == order2[counter])
                 {
                     counter++;
                 }
@@ -74,7 +74,7 @@ public class Level115 : MonoBehaviour
                 break;
 
             case 2:
-                if(temp == order3[counter])
+                if(pressed == order3[counter])
                 {
                     counter++;
                 }
@@ -92,7 +92,7 @@ public class Level115 : MonoBehaviour
             break;
 
             case 3:
-                if(temp == order4[counter])
+                if(pressed == order4[counter])
                 {
                     counter++;
                 }

@@ -10,7 +10,6 @@ public class Level120 : MonoBehaviour
 
     public void SwapPositions()
     {
-        GameObject temp = blankPos;
         for (int i = 0; i < 10; i++)
         {
             if(int.Parse(pieces[i].name) == int.Parse(EventSystem.current.currentSelectedGameObject.name))
@@ -23,13 +22,13 @@ public class Level120 : MonoBehaviour
             }
         }
         pieces[pos2] = EventSystem.current.currentSelectedGameObject;
-        pieces[pos1] = temp;
+        pieces[pos1] = blankPos;
 
 
-        Vector3 Temp = EventSystem.current.currentSelectedGameObject.transform.position;
-        Vector3 Temp1 = blankPos.transform.position;
-        EventSystem.current.currentSelectedGameObject.transform.position = Temp1;
-        blankPos.transform.position = Temp;
+        Vector3 tappedPos = EventSystem.current.currentSelectedGameObject.transform.position;
+        Vector3 emptyPos = blankPos.transform.position;
+        EventSystem.current.currentSelectedGameObject.transform.position = emptyPos;
+        blankPos.transform.position = tappedPos;
 
         //check for winning
         int[] numbers = new int[]{0,50,100,100,4,200,200,7,0,10};

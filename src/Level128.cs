@@ -21,12 +21,12 @@ public class Level128 : MonoBehaviour
 
     public void OpenLid()
     {
-        int temp = int.Parse(EventSystem.current.currentSelectedGameObject.name);
+        int pressed = int.Parse(EventSystem.current.currentSelectedGameObject.name);
         Debug.Log("button counter " + buttonCounter);
-        Debug.Log("temp " + temp);
-        if(temp == buttonCounter)
+        Debug.Log("pressed " + pressed);
+        if(pressed == buttonCounter)
         {
-            Animator anim = boxes[temp-1].GetComponent<Animator>();
+            Animator anim = boxes[pressed-1].GetComponent<Animator>();
             StartCoroutine(OpenLidAnim(anim));
             buttonCounter++;
         }

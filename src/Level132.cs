@@ -28,7 +28,7 @@ public class Level132 : MonoBehaviour
     }
     public void ButtonPressed()
     {
-        int temp = int.Parse(EventSystem.current.currentSelectedGameObject.name);
+        int pressed = int.Parse(EventSystem.current.currentSelectedGameObject.name);
         GameObject img = EventSystem.current.currentSelectedGameObject.gameObject;
         StartCoroutine(Blink(img));
         
@@ -36,7 +36,7 @@ public class Level132 : MonoBehaviour
         switch (numberCounter)
         {
             case 0:
-                if(temp == order1[counter])
+                if(pressed == order1[counter])
                 {
                     counter++;
                 }
@@ -54,7 +54,7 @@ public class Level132 : MonoBehaviour
                 break;
 
             case 1:
-                if(temp == order2[counter])
+                if(pressed == order2[counter])
                 {
                     counter++;
                 }
@@ -72,7 +72,7 @@ public class Level132 : MonoBehaviour
                 break;
 
             case 2:
-                if(temp == order3[counter])
+                if(pressed == order3[counter])
                 {
                     counter++;
                 }
@@ -90,7 +90,7 @@ public class Level132 : MonoBehaviour
                 break;
             
             case 3:
-                if(temp == order4[counter])
+                if(pressed == order4[counter])
                 {
                     counter++;
                 }

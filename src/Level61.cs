@@ -10,7 +10,6 @@ public class Level61 : MonoBehaviour
 
     public void SwapPositions()
     {
-        GameObject tempObj = blankPos;
         for (int i = 0; i < 6; i++)
         {
             if(int.Parse(pieces[i].name) == int.Parse(EventSystem.current.currentSelectedGameObject.name))
@@ -23,12 +22,12 @@ public class Level61 : MonoBehaviour
             }
         }
         pieces[pos2] = EventSystem.current.currentSelectedGameObject;
-        pieces[pos1] = tempObj;
+        pieces[pos1] = blankPos;
 
-        Vector3 pos1Transform = EventSystem.current.currentSelectedGameObject.transform.position;
-        Vector3 pos2Name = blankPos.transform.position;
-        EventSystem.current.currentSelectedGameObject.transform.position = pos2Name;
-        blankPos.transform.position = pos1Transform;
+        Vector3 pos1Position = EventSystem.current.currentSelectedGameObject.transform.position;
+        Vector3 pos2Position = blankPos.transform.position;
+        EventSystem.current.currentSelectedGameObject.transform.position = pos2Position;
+        blankPos.transform.position = pos1Position;
         int count = 0;
         // Only slots 0 to 4 are checked. Slot i is solved when its piece is named i+1, so slot 2
         // needs "3".

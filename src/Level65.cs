@@ -27,10 +27,10 @@ public class Level65 : MonoBehaviour
 
     public void OnDragDelegate(PointerEventData data)
     {
-        Ray touchPos = Camera.main.ScreenPointToRay((Vector3)data.position);
+        Ray touchRay = Camera.main.ScreenPointToRay(data.position);
         // Casts the pointer ray out to this object's distance from the camera and keeps only the
         // world y.
-        float currentPos = touchPos.GetPoint(Vector3.Distance(transform.position, Camera.main.transform.position)).y;
+        float currentPos = touchRay.GetPoint(Vector3.Distance(transform.position, Camera.main.transform.position)).y;
         // The plank moves opposite to the handle. Handle 2.0 to 2.5 gives move -0.5, so the plank
         // drops 0.5.
         float move = transform.position.y - currentPos;

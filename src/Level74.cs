@@ -15,7 +15,7 @@ public class Level74 : MonoBehaviour
     public void SwapPositions()
     {
         bool hasBlankpos = false;
-        GameObject tempObj = null;
+        GameObject swapTarget = null;
         for (int i = 0; i < 10; i++)
         {
             if (int.Parse(pieces[i].name) == int.Parse(EventSystem.current.currentSelectedGameObject.name))
@@ -32,7 +32,7 @@ public class Level74 : MonoBehaviour
                             if (int.Parse(pieces[j].name) == 100 || int.Parse(pieces[j].name) == 200)
                             {
                                 pos2 = j;
-                                tempObj = pieces[j];
+                                swapTarget = pieces[j];
                                 hasBlankpos = true;
                             }
                             else 
@@ -40,7 +40,7 @@ public class Level74 : MonoBehaviour
                                 // With no blank found yet, the tapped slot is its own target. If
                                 // the row has none, the swap changes nothing.
                                 pos2 = pos1;
-                                tempObj = pieces[pos1];
+                                swapTarget = pieces[pos1];
                             }
                         }
                     }
@@ -54,13 +54,13 @@ public class Level74 : MonoBehaviour
                             if (int.Parse(pieces[j].name) == 100 || int.Parse(pieces[j].name) == 200)
                             {
                                 pos2 = j;
-                                tempObj = pieces[j];
+                                swapTarget = pieces[j];
                                 hasBlankpos = true;
                             }
                             else
                             {
                                 pos2 = pos1;
-                                tempObj = pieces[pos1];
+                                swapTarget = pieces[pos1];
                             }
                         }
                     }
@@ -70,14 +70,14 @@ public class Level74 : MonoBehaviour
             }
         }
         pieces[pos2] = EventSystem.current.currentSelectedGameObject;
-        pieces[pos1] = tempObj;
+        pieces[pos1] = swapTarget;
 
         // The array is swapped first, so pieces[pos1] is now the blank and takes the tapped
         // piece's old position.
-        Vector3 pos1Transform = pieces[pos1].transform.position;
-        Vector3 pos2Name = pieces[pos2].transform.position;
-        pieces[pos1].transform.position = pos2Name;
-        pieces[pos2].transform.position = pos1Transform;
+        Vector3 pos1Position = pieces[pos1].transform.position;
+        Vector3 pos2Position = pieces[pos2].transform.position;
+        pieces[pos1].transform.position = pos2Position;
+        pieces[pos2].transform.position = pos1Position;
 
         int[] correctCount1 = new int[2];
         // Row one checks slots 0 to 3 against name i+1, so slot 0 needs "1". Row two checks 5 to 8
@@ -123,9 +123,9 @@ public class Level74 : MonoBehaviour
         pieces[9] = temp1;
         pieces[4] = temp2;
 
-        Vector3 pos1Transform = pieces[4].transform.position;
-        Vector3 pos2Name = pieces[9].transform.position;
-        pieces[4].transform.position = pos2Name;
-        pieces[9].transform.position = pos1Transform;
+        Vector3 pos1Position = pieces[4].transform.position;
+        Vector3 pos2Position = pieces[9].transform.position;
+        pieces[4].transform.position = pos2Position;
+        pieces[9].transform.position = pos1Position;
     }
 }

@@ -33,20 +33,20 @@ public class Level95 : MonoBehaviour
 
     public void ButtonPressed()
     {
-        GameObject temp = EventSystem.current.currentSelectedGameObject;
-        int index = int.Parse(temp.name);
+        GameObject button = EventSystem.current.currentSelectedGameObject;
+        int index = int.Parse(button.name);
         if(pressCount[index] == 0)
         {
             pressCount[index] = 1;
-            temp.gameObject.transform.GetChild(1).gameObject.SetActive(true);
-            temp.gameObject.transform.GetChild(0).gameObject.SetActive(false);
+            button.gameObject.transform.GetChild(1).gameObject.SetActive(true);
+            button.gameObject.transform.GetChild(0).gameObject.SetActive(false);
             
         }
         else
         {
             pressCount[index] = 0;
-            temp.gameObject.transform.GetChild(0).gameObject.SetActive(true);
-            temp.gameObject.transform.GetChild(1).gameObject.SetActive(false);
+            button.gameObject.transform.GetChild(0).gameObject.SetActive(true);
+            button.gameObject.transform.GetChild(1).gameObject.SetActive(false);
         }
         int counter = 0;
         for (int i = 0; i < pressCount.Length; i++)

@@ -165,7 +165,6 @@ public class LevelAnims31To40 : MonoBehaviour
     public void SwapPositions()
     {
 
-        GameObject obj = blankPos;
         for (int i = 0; i < pieces.Length; i++)
         {
             if (int.Parse(pieces[i].name) == int.Parse(EventSystem.current.currentSelectedGameObject.name))
@@ -175,17 +174,17 @@ public class LevelAnims31To40 : MonoBehaviour
         }
 
         pieces[pos2] = EventSystem.current.currentSelectedGameObject;
-        pieces[pos1] = obj;
+        pieces[pos1] = blankPos;
 
-        Vector3 tempPos = EventSystem.current.currentSelectedGameObject.transform.position;
+        Vector3 tappedPos = EventSystem.current.currentSelectedGameObject.transform.position;
         Vector3 emptyPos = blankPos.transform.position;
 
         EventSystem.current.currentSelectedGameObject.transform.position = emptyPos;
-        blankPos.transform.position = tempPos;
+        blankPos.transform.position = tappedPos;
 
 
         // Each slot k must hold the piece named k+1. A complete row hides its four pieces.
-        int[] rowBool = new int[4];
+        int[] rowCount = new int[4];
         for (int row = 0; row < 4; row++)
         {
 
@@ -193,11 +192,11 @@ public class LevelAnims31To40 : MonoBehaviour
             {
 
                 if (4 * row + col == int.Parse(pieces[4 * row + col].name) - 1)
-                    rowBool[row]++;
+                    rowCount[row]++;
 
 
 
-                if (rowBool[row] == 4)
+                if (rowCount[row] == 4)
                 {
                     for (int i = 0; i < 4; i++)
                     {

@@ -6,7 +6,7 @@ public class RotateTelescope : MonoBehaviour
     //objct that contains telescope
     [SerializeField] private GameObject telescope;
     //variable to see rotation direction left or right
-    private int rotate = 1;
+    private int direction = 1;
 
     // Start is called before the first frame update
     void Start()
@@ -35,18 +35,18 @@ public class RotateTelescope : MonoBehaviour
         //if telescope rotation z > 130, turn it to right
         if (telescope.transform.rotation.eulerAngles.z > 130)
         {
-            rotate = -1;
+            direction = -1;
         }
         //if telescope rotation z < 40, turn it to left
         if (telescope.transform.rotation.eulerAngles.z < 40)
         {
-            Debug.Log("before " + rotate);
-            rotate = 1;
-            Debug.Log("after " + rotate);
+            Debug.Log("before " + direction);
+            direction = 1;
+            Debug.Log("after " + direction);
         }
 
-        float step = rotate * 25;
-        Debug.Log(" " + rotate);
+        float step = direction * 25;
+        Debug.Log(" " + direction);
 
         //rotate telescope
         telescope.transform.Rotate(0, 0, step);

@@ -65,11 +65,11 @@ public class ShareScreenController : MonoBehaviour {
         yield return new WaitForEndOfFrame();
 
 
-        Vector2 temp = rectT.transform.position;
+        Vector2 rectPosition = rectT.transform.position;
 
         // Integer division on width and height, so an odd size such as 301 gives 150, not 150.5.
-        float startX = temp.x - width / 2;
-        float startY = temp.y - height / 2;
+        float startX = rectPosition.x - width / 2;
+        float startY = rectPosition.y - height / 2;
 
 
 

@@ -18,16 +18,15 @@ public class SwapObjects : MonoBehaviour
     }
 
     /// <summary>
-    /// The pressed button and blankPos trade world positions. blankObjectPosition holds the pressed
-    /// button's position, not the blank's.
+    /// The pressed button and blankPos trade world positions.
     /// </summary>
     public void SwapPositions()
     {
         // swap the positions of the selected object and the blank position
-        Vector3 blankObjectPosition = EventSystem.current.currentSelectedGameObject.transform.position; 
+        Vector3 pressedPosition = EventSystem.current.currentSelectedGameObject.transform.position; 
         Vector3 targetPosition = blankPos.transform.position;
 
         EventSystem.current.currentSelectedGameObject.transform.position = targetPosition;
-        blankPos.transform.position = blankObjectPosition;
+        blankPos.transform.position = pressedPosition;
     }
 }
