@@ -30,9 +30,9 @@ public class Level5New : MonoBehaviour
 
     public void OpenCodesheet()
     {
-        GameObject parent = EventSystem.current.currentSelectedGameObject.gameObject;
+        GameObject button = EventSystem.current.currentSelectedGameObject.gameObject;
         // The code sheet must be the second child of the clicked button's parent.
-        codeSheetAnim = parent.transform.parent.gameObject.transform.GetChild(1).GetComponent<Animator>();
+        codeSheetAnim = button.transform.parent.gameObject.transform.GetChild(1).GetComponent<Animator>();
         StartCoroutine(OpenSheetAnim());
     }
 
